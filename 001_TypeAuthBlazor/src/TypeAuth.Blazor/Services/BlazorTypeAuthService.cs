@@ -1,0 +1,44 @@
+using Microsoft.AspNetCore.Components.Authorization;
+using VelsaRix.TypeAuth.Core;
+namespace VelsaRix.TypeAuth.Blazor.Services;
+
+internal class BlazorTypeAuthService : TypeAuthContext,ITypeAuthService
+{
+    private readonly AuthenticationStateProvider authStateProvider;
+    private readonly TypeAuthBlazorOptions options;
+    static bool disableTypeAuthBuild;
+
+    public BlazorTypeAuthService(AuthenticationStateProvider authStateProvider, TypeAuthBlazorOptions options) : base("{}")
+    {
+        this.authStateProvider = authStateProvider;
+        this.options = options;
+
+        BuildTypeAuthConext();
+        authStateProvider.AuthenticationStateChanged += AuthStateProvider_AuthenticationStateChanged;
+    }
+
+    void AuthStateProvider_AuthenticationStateChanged(Task<AuthenticationState> task)
+    {
+        BuildTypeAuthConext();
+    }
+
+    void BuildTypeAuthConext() 
+    {
+        if (disableTypeAuthBuild)
+        {
+            return;
+        }
+
+        disableTypeAuthBuild = true;
+
+        var user = authStateProvider.GetAuthenticationStateAsync().Result.User;
+        var accessTreeItemClaims = user?.Claims?.Where(c => c.Type == ClaimKeys.AccessTreeClaim).Select(x => x.Value).ToList();
+
+        if (options.ActionTrees != null && accessTreeItemClaims is not null)
+        {
+            base.Init(accessTreeItemClaims, options.ActionTrees.ToArray());
+        }
+
+        disableTypeAuthBuild = false;
+    }
+}
