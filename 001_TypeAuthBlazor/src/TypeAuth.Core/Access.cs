@@ -1,0 +1,9 @@
+namespace VelsaRix.TypeAuth.Core;
+
+public enum Access
+{
+    Read,
+    Write,
+    Delete,
+    Maximum
+}

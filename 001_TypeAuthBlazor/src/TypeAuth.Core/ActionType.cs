@@ -1,0 +1,10 @@
+namespace VelsaRix.TypeAuth.Core;
+
+public enum ActionType
+{
+    Read,
+    ReadWrite,
+    ReadWriteDelete,
+    Boolean,
+    Text
+}

@@ -1,0 +1,6 @@
+namespace VelsaRix.TypeAuth.Core;
+
+public static class ClaimKeys
+{
+    public const string AccessTreeClaim = "AccessTree";
+}

@@ -1,0 +1,6 @@
+namespace VelsaRix.TypeAuth.Core;
+
+public interface ITypeAuthService
+{
+    bool Can(Actions.Action action, Access access, string? id = null);
+}
