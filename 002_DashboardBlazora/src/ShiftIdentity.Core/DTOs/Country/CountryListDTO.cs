@@ -1,0 +1,11 @@
+using VelsaRix.ShiftEntity.Model.Dtos;
+
+namespace VelsaRix.ShiftIdentity.Core.DTOs.Country;
+
+public class CountryListDTO : ShiftEntityDTOBase
+{
+    public string Name { get; set; }
+    public string ShortCode { get; set; }
+    public string IntegrationId { get; set; }
+    public string CallingCode { get; set; }
+}
