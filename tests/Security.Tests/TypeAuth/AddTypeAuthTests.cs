@@ -1,6 +1,5 @@
 using System.Security.Claims;
 using Microsoft.AspNetCore.Components.Authorization;
-using Microsoft.Extensions.DependencyInjection;
 using VelsaRix.TypeAuth.Blazor.Extensions;
 using VelsaRix.TypeAuth.Core;
 

@@ -15,9 +15,9 @@ public class TestActions
     }
 }
 
-public class TestContext : TypeAuthContext
+public class TestTypeAuthContext : TypeAuthContext
 {
-    public TestContext(params string[] accessTreeJsons) : base("{}")
+    public TestTypeAuthContext(params string[] accessTreeJsons) : base("{}")
     {
         Init(accessTreeJsons.ToList(), typeof(TestActions));
     }

@@ -7,7 +7,7 @@ public class TypeAuthContextTests
     [Fact]
     public void ActionArrayGrantsItsAccessesAndBranchArrayIsAWildCard()
     {
-        var context = new TestContext("""{"TestActions":{"Orders":["Read","Write"],"Reports":["Read"]}}""");
+        var context = new TestTypeAuthContext("""{"TestActions":{"Orders":["Read","Write"],"Reports":["Read"]}}""");
 
         Assert.True(context.Can(TestActions.Orders, Access.Write));
         Assert.False(context.Can(TestActions.Orders, Access.Delete));
@@ -20,7 +20,7 @@ public class TypeAuthContextTests
     [Fact]
     public void TreesCombineGrantsAndTheGreatestTextValueAsNumbers()
     {
-        var context = new TestContext(
+        var context = new TestTypeAuthContext(
             """{"TestActions":{"Orders":["Read"],"Discount":"20"}}""",
             """{"TestActions":{"Orders":["Delete"],"Discount":"5"}}""");
 
@@ -32,10 +32,10 @@ public class TypeAuthContextTests
     [Fact]
     public void TextValueFallsToMinimumRisesToMaximumAndRefusesAboveTheMaximum()
     {
-        Assert.Equal("0", new TestContext("{}").AccessValue(TestActions.Discount));
-        Assert.Equal("100", new TestContext("""{"TestActions":["Maximum"]}""").AccessValue(TestActions.Discount));
+        Assert.Equal("0", new TestTypeAuthContext("{}").AccessValue(TestActions.Discount));
+        Assert.Equal("100", new TestTypeAuthContext("""{"TestActions":["Maximum"]}""").AccessValue(TestActions.Discount));
 
-        var context = new TestContext("{}");
+        var context = new TestTypeAuthContext("{}");
         AccessTreeGenerator.SetAccessValue(context, TestActions.Discount, "30", "40");
         Assert.Throws<ArgumentOutOfRangeException>(() => AccessTreeGenerator.SetAccessValue(context, TestActions.Discount, "50", "40"));
         Assert.Equal("30", context.AccessValue(TestActions.Discount));
@@ -44,7 +44,7 @@ public class TypeAuthContextTests
     [Fact]
     public void DynamicItemsAreReadAndSetByTheirId()
     {
-        var context = new TestContext("""{"TestActions":{"BranchLimit":{"a":"30","b":["Read"]}}}""");
+        var context = new TestTypeAuthContext("""{"TestActions":{"BranchLimit":{"a":"30","b":["Read"]}}}""");
 
         Assert.Equal("30", context.AccessValue(TestActions.BranchLimit, "a"));
         Assert.Equal("0", context.AccessValue(TestActions.BranchLimit, "b"));
@@ -58,7 +58,7 @@ public class TypeAuthContextTests
     [Fact]
     public void ToggleAccessFlipsOneAccess()
     {
-        var context = new TestContext("""{"TestActions":{"Orders":["Read"]}}""");
+        var context = new TestTypeAuthContext("""{"TestActions":{"Orders":["Read"]}}""");
 
         AccessTreeGenerator.ToggleAccess(context, TestActions.Orders, Access.Read);
         AccessTreeGenerator.ToggleAccess(context, TestActions.Orders, Access.Write);

@@ -2,7 +2,6 @@ using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Forms;
 using VelsaRix.ShiftBlazor.Components;
-using VelsaRix.ShiftBlazor.Helpers;
 using VelsaRix.ShiftIdentity.Core;
 using VelsaRix.ShiftIdentity.Core.DTOs.Department;
 using VelsaRix.ShiftIdentity.Core.Localization;

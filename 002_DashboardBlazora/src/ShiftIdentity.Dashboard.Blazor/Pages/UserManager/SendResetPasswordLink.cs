@@ -14,7 +14,6 @@ using System.Net.Http.Headers;
 using System.Net.Http.Json;
 using VelsaRix.ShiftBlazor.Services;
 using VelsaRix.ShiftEntity.Model;
-using static VelsaRix.ShiftEntity.Model.Enums;
 using MudBlazor;
 using VelsaRix.ShiftIdentity.Core.Localization;
 
