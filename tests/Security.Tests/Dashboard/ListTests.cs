@@ -30,7 +30,7 @@ public class ListTests : DashboardTest
 
         var countries = Render<CountryList>();
 
+        countries.WaitForAssertion(() => Assert.Equal("You have no access to Region List.", countries.Find(".mud-alert-message").TextContent));
         Assert.DoesNotContain("Iraq", countries.Markup);
-        Assert.Empty(countries.FindAll("tbody td"));
     }
 }
