@@ -36,6 +36,8 @@ public class ActionTreeTests : DashboardTest
         Assert.True(Button(Access.Delete).Find("button").HasAttribute("disabled"));
         root.WildCardAccess.Add(Access.Read);
         Assert.True(Button(Access.Write).Find("button").HasAttribute("disabled"));
+        Node("Orders").AdditionalData = null;
+        Assert.False(Button(Access.Write).Find("button").HasAttribute("disabled"));
     }
 
     [Fact]

@@ -44,9 +44,10 @@ public class TypeAuthContextTests
     [Fact]
     public void DynamicItemsAreReadAndSetByTheirId()
     {
-        var context = new TestTypeAuthContext("""{"TestActions":{"BranchLimit":{"a":"30","b":["Read"]}}}""");
+        var context = new TestTypeAuthContext("""{"TestActions":{"BranchLimit":{"a":"30","b":["Read"],"c":["Maximum"]}}}""");
 
         Assert.Equal("30", context.AccessValue(TestActions.BranchLimit, "a"));
+        Assert.Equal("50", context.AccessValue(TestActions.BranchLimit, "c"));
         Assert.Equal("0", context.AccessValue(TestActions.BranchLimit, "b"));
         Assert.True(context.Can(TestActions.BranchLimit, Access.Read, "b"));
         Assert.False(context.Can(TestActions.BranchLimit, Access.Read, "a"));

@@ -6,7 +6,7 @@ internal class BlazorTypeAuthService : TypeAuthContext,ITypeAuthService
 {
     private readonly AuthenticationStateProvider authStateProvider;
     private readonly TypeAuthBlazorOptions options;
-    static bool disableTypeAuthBuild;
+    bool disableTypeAuthBuild;
 
     public BlazorTypeAuthService(AuthenticationStateProvider authStateProvider, TypeAuthBlazorOptions options) : base("{}")
     {
@@ -31,14 +31,19 @@ internal class BlazorTypeAuthService : TypeAuthContext,ITypeAuthService
 
         disableTypeAuthBuild = true;
 
-        var user = authStateProvider.GetAuthenticationStateAsync().Result.User;
-        var accessTreeItemClaims = user?.Claims?.Where(c => c.Type == ClaimKeys.AccessTreeClaim).Select(x => x.Value).ToList();
-
-        if (options.ActionTrees != null && accessTreeItemClaims is not null)
+        try
         {
-            base.Init(accessTreeItemClaims, options.ActionTrees.ToArray());
-        }
+            var user = authStateProvider.GetAuthenticationStateAsync().Result.User;
+            var accessTreeItemClaims = user?.Claims?.Where(c => c.Type == ClaimKeys.AccessTreeClaim).Select(x => x.Value).ToList();
 
-        disableTypeAuthBuild = false;
+            if (options.ActionTrees != null && accessTreeItemClaims is not null)
+            {
+                base.Init(accessTreeItemClaims, options.ActionTrees.ToArray());
+            }
+        }
+        finally
+        {
+            disableTypeAuthBuild = false;
+        }
     }
 }

@@ -41,7 +41,7 @@ public partial class AccessButton
 
     protected override void OnParametersSet()
     {
-        wildCardChecked = ((dynamic)ActionTreeItem.AdditionalData)?.Parent?.WildCardAccess?.Contains(Access);
+        wildCardChecked = ((dynamic)ActionTreeItem.AdditionalData)?.Parent?.WildCardAccess?.Contains(Access) == true;
         hasWildCardCard = ((dynamic)ActionTreeItem.AdditionalData)?.Parent?.WildCardAccess?.Count > 0;
 
         base.OnParametersSet();
