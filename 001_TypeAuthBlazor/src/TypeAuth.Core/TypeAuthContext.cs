@@ -64,7 +64,7 @@ public class TypeAuthContext
 
     private string AccessValue(Actions.Action action, string? id, string minimumAccess, string maximumAccess)
     {
-        if (Can(action, Access.Maximum) || Can(action, Access.Maximum, id))
+        if (Can(action, Access.Maximum) || id is not null && Can(action, Access.Maximum, id))
             return maximumAccess;
 
         return Values.TryGetValue(Key(action, id), out var value) ? value : minimumAccess;
