@@ -20,7 +20,7 @@ public partial class AccessButton
     private string cssClass = "";
     private Color color;
     private bool wildCardChecked;
-    private bool hasWildCardCard;
+    private bool hasWildCard;
 
     protected override void OnInitialized()
     {
@@ -42,7 +42,7 @@ public partial class AccessButton
     protected override void OnParametersSet()
     {
         wildCardChecked = ((dynamic)ActionTreeItem.AdditionalData)?.Parent?.WildCardAccess?.Contains(Access) == true;
-        hasWildCardCard = ((dynamic)ActionTreeItem.AdditionalData)?.Parent?.WildCardAccess?.Count > 0;
+        hasWildCard = ((dynamic)ActionTreeItem.AdditionalData)?.Parent?.WildCardAccess?.Count > 0;
 
         base.OnParametersSet();
     }

@@ -13,7 +13,7 @@ public class TextAccessField : ComponentBase
     DynamicTextAction? dynamicTextAction;
 
     bool wildCardChecked;
-    bool hasWildCardCard;
+    bool hasWildCard;
 
     [Parameter] public TypeAuthContext? TypeAuth_LoggedInUser { get; set; }
     [Parameter] public TypeAuthContext? TypeAuth_View { get; set; }
@@ -30,8 +30,8 @@ public class TextAccessField : ComponentBase
         if (textAction is not null)
         {
             builder.OpenComponent<MudTextField<string>>(0);
-            builder.AddAttribute(1, "Value", wildCardChecked ? textAction.MaximumAccess : hasWildCardCard ? textAction.MinimumAccess : TypeAuth_View!.AccessValue(textAction));
-            builder.AddAttribute(2, "Disabled", hasWildCardCard || Disabled);
+            builder.AddAttribute(1, "Value", wildCardChecked ? textAction.MaximumAccess : hasWildCard ? textAction.MinimumAccess : TypeAuth_View!.AccessValue(textAction));
+            builder.AddAttribute(2, "Disabled", hasWildCard || Disabled);
             builder.AddAttribute(3, "ValueChanged", EventCallback.Factory.Create<string>(this, TextChanged));
             builder.AddAttribute(4, "Variant", Variant.Outlined);
             builder.AddAttribute(5, "Class", "type-auth-tree-text");
@@ -42,8 +42,8 @@ public class TextAccessField : ComponentBase
         if (dynamicTextAction is not null)
         {
             builder.OpenComponent<MudTextField<string>>(7);
-            builder.AddAttribute(8, "Value", wildCardChecked ? dynamicTextAction.MaximumAccess : hasWildCardCard ? dynamicTextAction.MinimumAccess : TypeAuth_View!.AccessValue(dynamicTextAction, ActionTreeItem!.ID));
-            builder.AddAttribute(9, "Disabled", hasWildCardCard || Disabled);
+            builder.AddAttribute(8, "Value", wildCardChecked ? dynamicTextAction.MaximumAccess : hasWildCard ? dynamicTextAction.MinimumAccess : TypeAuth_View!.AccessValue(dynamicTextAction, ActionTreeItem!.ID));
+            builder.AddAttribute(9, "Disabled", hasWildCard || Disabled);
             builder.AddAttribute(10, "ValueChanged", EventCallback.Factory.Create<string>(this, TextChanged));
             builder.AddAttribute(11, "Variant", Variant.Outlined);
             builder.AddAttribute(12, "Class", "type-auth-tree-text");
@@ -63,7 +63,7 @@ public class TextAccessField : ComponentBase
 
     private async Task TextChanged(string value)
     {
-        if (hasWildCardCard || string.IsNullOrWhiteSpace(value))
+        if (hasWildCard || string.IsNullOrWhiteSpace(value))
             return;
 
         try
@@ -86,7 +86,7 @@ public class TextAccessField : ComponentBase
     protected override void OnParametersSet()
     {
         wildCardChecked = (ActionTreeItem.AdditionalData?.Parent?.WildCardAccess?.Contains(Access.Maximum) == true);
-        hasWildCardCard = (ActionTreeItem.AdditionalData?.Parent?.WildCardAccess?.Count > 0);
+        hasWildCard = (ActionTreeItem.AdditionalData?.Parent?.WildCardAccess?.Count > 0);
 
         base.OnParametersSet();
     }
