@@ -13,16 +13,16 @@ internal class BlazorTypeAuthService : TypeAuthContext,ITypeAuthService
         this.authStateProvider = authStateProvider;
         this.options = options;
 
-        BuildTypeAuthConext();
+        BuildTypeAuthContext();
         authStateProvider.AuthenticationStateChanged += AuthStateProvider_AuthenticationStateChanged;
     }
 
     void AuthStateProvider_AuthenticationStateChanged(Task<AuthenticationState> task)
     {
-        BuildTypeAuthConext();
+        BuildTypeAuthContext();
     }
 
-    void BuildTypeAuthConext() 
+    void BuildTypeAuthContext() 
     {
         if (disableTypeAuthBuild)
         {
