@@ -130,9 +130,9 @@ namespace VelsaRix.ShiftIdentity.Dashboard.Blazor.Pages.UserManager
 
         protected override async Task OnInitializedAsync()
         {
-            var authState = (await authenticationStateTask)?.User?.Identity?.IsAuthenticated;
+            var isAuthenticated = (await authenticationStateTask)?.User?.Identity?.IsAuthenticated;
 
-            if (authState.GetValueOrDefault())
+            if (isAuthenticated.GetValueOrDefault())
             {
                 NavManager.NavigateTo("/", false);
             }
