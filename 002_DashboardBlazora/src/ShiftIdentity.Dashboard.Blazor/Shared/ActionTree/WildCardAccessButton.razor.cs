@@ -8,9 +8,6 @@ namespace VelsaRix.ShiftIdentity.Dashboard.Blazor.Shared.ActionTree;
 
 public class WildCardAccessButton : ComponentBase
 {
-    private const string CheckedIcon = "<path d=\"M0 0h24v24H0z\" fill=\"none\"/><path d=\"M19 3H5c-1.11 0-2 .9-2 2v14c0 1.1.89 2 2 2h14c1.11 0 2-.9 2-2V5c0-1.1-.89-2-2-2zm-9 14l-5-5 1.41-1.41L10 14.17l7.59-7.59L19 8l-9 9z\"/>";
-    private const string UncheckedIcon = "<path d=\"M0 0h24v24H0z\" fill=\"none\"/><path d=\"M19 5v14H5V5h14m0-2H5c-1.1 0-2 .9-2 2v14c0 1.1.9 2 2 2h14c1.1 0 2-.9 2-2V5c0-1.1-.9-2-2-2z\"/>";
-
     private Color color;
 
     [Parameter]
@@ -43,7 +40,7 @@ public class WildCardAccessButton : ComponentBase
         builder.AddComponentParameter(4, "Disabled", isDisabled);
         builder.AddComponentParameter(5, "OnClick", EventCallback.Factory.Create<MouseEventArgs>(this, Bind));
         builder.AddComponentParameter(6, "Variant", isChecked ? Variant.Filled : Variant.Text);
-        builder.AddComponentParameter(7, "StartIcon", isChecked ? CheckedIcon : UncheckedIcon);
+        builder.AddComponentParameter(7, "StartIcon", isChecked ? Icons.Material.Filled.CheckBox : Icons.Material.Filled.CheckBoxOutlineBlank);
         builder.AddAttribute(8, "ChildContent", (RenderFragment)(childBuilder =>
         {
             childBuilder.AddContent(9, ChildContent);
