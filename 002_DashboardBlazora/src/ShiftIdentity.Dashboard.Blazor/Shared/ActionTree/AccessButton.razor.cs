@@ -41,8 +41,8 @@ public partial class AccessButton
 
     protected override void OnParametersSet()
     {
-        wildCardChecked = ((dynamic)ActionTreeItem.AdditionalData)?.Parent?.WildCardAccess?.Contains(Access) == true;
-        hasWildCard = ((dynamic)ActionTreeItem.AdditionalData)?.Parent?.WildCardAccess?.Count > 0;
+        wildCardChecked = ActionTreeItem.AdditionalData?.Parent?.WildCardAccess?.Contains(Access) == true;
+        hasWildCard = ActionTreeItem.AdditionalData?.Parent?.WildCardAccess?.Count > 0;
 
         base.OnParametersSet();
     }
