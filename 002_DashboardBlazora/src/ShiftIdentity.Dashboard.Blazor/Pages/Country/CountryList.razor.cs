@@ -21,20 +21,20 @@ public partial class CountryList
     protected override void BuildRenderTree(Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder)
     {
         __builder.OpenComponent<ShiftList<CountryListDTO>>(0);
-        __builder.AddComponentParameter(1, "EntitySet", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>("IdentityCountry"));
-        __builder.AddComponentParameter(2, "Title", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>((string)((VelsaRix.ShiftEntity.Core.Localization.ShiftLocalizer)Loc)["Region List"]));
-        __builder.AddComponentParameter(3, "ComponentType", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<System.Type>(typeof(CountryForm)));
-        __builder.AddComponentParameter(4, "Dense", (object)true);
-        __builder.AddComponentParameter(5, "TypeAuthAction", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<VelsaRix.TypeAuth.Core.Actions.Action>((VelsaRix.TypeAuth.Core.Actions.Action)VelsaRix.ShiftIdentity.Core.ShiftIdentityActions.Countries));
-        __builder.AddComponentParameter(6, "EnableExport", (object)true);
+        __builder.AddComponentParameter(1, "EntitySet", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>("IdentityCountry"));
+        __builder.AddComponentParameter(2, "Title", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>(Loc["Region List"]));
+        __builder.AddComponentParameter(3, "ComponentType", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<System.Type>(typeof(CountryForm)));
+        __builder.AddComponentParameter(4, "Dense", true);
+        __builder.AddComponentParameter(5, "TypeAuthAction", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<VelsaRix.TypeAuth.Core.Actions.Action>(VelsaRix.ShiftIdentity.Core.ShiftIdentityActions.Countries));
+        __builder.AddComponentParameter(6, "EnableExport", true);
         __builder.AddAttribute(7, "ChildContent", (Microsoft.AspNetCore.Components.RenderFragment)((Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder2) => {
-            __Blazor.VelsaRix.ShiftIdentity.Dashboard.Blazor.Pages.Country.CountryList.TypeInference.CreatePropertyColumn_0<VelsaRix.ShiftIdentity.Core.DTOs.Country.CountryListDTO, string>(__builder2, 8, null, 9, (string)((VelsaRix.ShiftEntity.Core.Localization.ShiftLocalizer)Loc)["Name"], 10, (System.Linq.Expressions.Expression<System.Func<VelsaRix.ShiftIdentity.Core.DTOs.Country.CountryListDTO, string>>)(x => x.Name));
+            __Blazor.VelsaRix.ShiftIdentity.Dashboard.Blazor.Pages.Country.CountryList.TypeInference.CreatePropertyColumn_0<VelsaRix.ShiftIdentity.Core.DTOs.Country.CountryListDTO, string>(__builder2, 8, null, 9, Loc["Name"], 10, x => x.Name);
             __builder2.AddMarkupContent(11, "\n    ");
-            __Blazor.VelsaRix.ShiftIdentity.Dashboard.Blazor.Pages.Country.CountryList.TypeInference.CreatePropertyColumn_1<VelsaRix.ShiftIdentity.Core.DTOs.Country.CountryListDTO, string>(__builder2, 12, null, 13, (string)((VelsaRix.ShiftEntity.Core.Localization.ShiftLocalizer)Loc)["Integration ID"], 14, (System.Linq.Expressions.Expression<System.Func<VelsaRix.ShiftIdentity.Core.DTOs.Country.CountryListDTO, string>>)(x => x.IntegrationId));
+            __Blazor.VelsaRix.ShiftIdentity.Dashboard.Blazor.Pages.Country.CountryList.TypeInference.CreatePropertyColumn_1<VelsaRix.ShiftIdentity.Core.DTOs.Country.CountryListDTO, string>(__builder2, 12, null, 13, Loc["Integration ID"], 14, x => x.IntegrationId);
             __builder2.AddMarkupContent(15, "\n    ");
-            __Blazor.VelsaRix.ShiftIdentity.Dashboard.Blazor.Pages.Country.CountryList.TypeInference.CreatePropertyColumn_2<VelsaRix.ShiftIdentity.Core.DTOs.Country.CountryListDTO, string>(__builder2, 16, null, 17, (string)((VelsaRix.ShiftEntity.Core.Localization.ShiftLocalizer)Loc)["Short Code"], 18, (System.Linq.Expressions.Expression<System.Func<VelsaRix.ShiftIdentity.Core.DTOs.Country.CountryListDTO, string>>)(x => x.ShortCode));
+            __Blazor.VelsaRix.ShiftIdentity.Dashboard.Blazor.Pages.Country.CountryList.TypeInference.CreatePropertyColumn_2<VelsaRix.ShiftIdentity.Core.DTOs.Country.CountryListDTO, string>(__builder2, 16, null, 17, Loc["Short Code"], 18, x => x.ShortCode);
             __builder2.AddMarkupContent(19, "\n    ");
-            __Blazor.VelsaRix.ShiftIdentity.Dashboard.Blazor.Pages.Country.CountryList.TypeInference.CreatePropertyColumn_3<VelsaRix.ShiftIdentity.Core.DTOs.Country.CountryListDTO, string>(__builder2, 20, null, 21, (string)((VelsaRix.ShiftEntity.Core.Localization.ShiftLocalizer)Loc)["Calling Code"], 22, (System.Linq.Expressions.Expression<System.Func<VelsaRix.ShiftIdentity.Core.DTOs.Country.CountryListDTO, string>>)(x => x.CallingCode));
+            __Blazor.VelsaRix.ShiftIdentity.Dashboard.Blazor.Pages.Country.CountryList.TypeInference.CreatePropertyColumn_3<VelsaRix.ShiftIdentity.Core.DTOs.Country.CountryListDTO, string>(__builder2, 20, null, 21, Loc["Calling Code"], 22, x => x.CallingCode);
         }
         ));
         __builder.CloseComponent();

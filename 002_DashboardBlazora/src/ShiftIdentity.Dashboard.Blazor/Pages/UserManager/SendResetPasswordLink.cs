@@ -84,7 +84,7 @@ namespace VelsaRix.ShiftIdentity.Dashboard.Blazor.Pages.UserManager
                         contentBuilder.AddMarkupContent(27, "\n            <br>\n            <br>\n\n            ");
 
                         contentBuilder.OpenComponent<EditForm>(28);
-                        contentBuilder.AddComponentParameter(29, "Model", (object)dto);
+                        contentBuilder.AddComponentParameter(29, "Model", dto);
                         contentBuilder.AddComponentParameter(30, "OnValidSubmit", EventCallback.Factory.Create<EditContext>(this, SendLink));
                         contentBuilder.AddAttribute(31, "ChildContent", (RenderFragment<EditContext>)(context => formBuilder =>
                         {
