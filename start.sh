@@ -5,4 +5,4 @@ export ASPNETCORE_ENVIRONMENT=Development
 dotnet build Security.slnx
 dotnet run --no-build --project stubs/ShiftIdentity.Api &
 trap 'kill $!' EXIT
-dotnet run --no-build --project 002_DashboardBlazora/src/ShiftIdentity.Dashboard.Host
+dotnet run --no-build --project src/ShiftIdentity.Dashboard.Host
